@@ -787,11 +787,23 @@ namespace Paplaya {
 		private void registrationButton_Click(object sender, EventArgs e) {
 			if (isRegistered)
 			{
-				Process.Start("http://www.galrenix.com");
+				try {
+					Process.Start("http://www.galrenix.com");
+				}
+				catch (Exception ex)
+				{
+					Console.WriteLine(ex.Message);
+				}
 			}
 			else
 			{
-				Process.Start("http://www.galrenix.com/software/paplaya/buy");
+				try {
+					Process.Start("http://www.galrenix.com/software/paplaya/buy");
+				}
+				catch (Exception ex)
+				{
+					Console.WriteLine(ex.Message);
+				}
 				RegistrationDialog regDialog = new RegistrationDialog();
 				regDialog.ShowDialog();
 				// isRegistered is checked again after the modal dialog closes. The label only
