@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Xunit;
 
@@ -17,6 +18,28 @@ namespace Paplaya.Tests {
 			Pump(5000, () => !Find<Button>("helpDisplay").Visible);
 			Assert.False(Find<Button>("helpDisplay").Visible);
 			Assert.False(Find<Label>("registrationLabel").Visible);
+		}
+	
+		[Fact]
+		public void BuyNowOpensTheDialogWhichRefusesWrongKeys() {
+			Start();
+			List<string> refused = new List<string>();
+			Answer(dialog => {
+				foreach (string key in new string[] { "", "2222222222222222", "ABC" })
+				{
+					dialog.Controls["keyTextBox"].Text = key;
+					((Button) dialog.Controls["okButton"]).PerformClick();
+					if (dialog.Visible && dialog.Controls["invalidKeyLabel"].Visible)
+						refused.Add(key);
+				}
+				((Button) dialog.Controls["cancelButton"]).PerformClick();
+			});
+			Find<Button>("registrationButton").PerformClick();
+
+			Assert.Equal(new string[] { "", "2222222222222222", "ABC" }, refused);
+			Assert.False(MainForm.isRegistered);
+			Assert.Null(paplayaKey.GetValue("registration"));
+			Assert.Equal("15 days of demo usage left.", Find<Label>("registrationLabel").Text);
 		}
 	}
 }

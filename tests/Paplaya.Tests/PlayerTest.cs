@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using Microsoft.Win32;
 using Xunit;
 
@@ -41,19 +42,25 @@ namespace Paplaya.Tests {
 		}
 
 		public void Dispose() {
-			if (form != null)
+			try
 			{
-				form.Close();
-				form.Dispose();
+				if (form != null)
+				{
+					form.Close();
+					form.Dispose();
+				}
 			}
-			Restore("registration", savedRegistration);
-			Restore("pirateday", savedPirateday);
-			if (savedPlaylist != null)
-				File.WriteAllBytes(playlistPath, savedPlaylist);
-			else
-				File.Delete(playlistPath);
-			Directory.Delete(musicDirectory, true);
-			MainForm.isExpired = false;
+			finally
+			{
+				Restore("registration", savedRegistration);
+				Restore("pirateday", savedPirateday);
+				if (savedPlaylist != null)
+					File.WriteAllBytes(playlistPath, savedPlaylist);
+				else
+					File.Delete(playlistPath);
+				Directory.Delete(musicDirectory, true);
+				MainForm.isExpired = false;
+			}
 		}
 
 		private void Restore(string name, object value) {
@@ -112,6 +119,26 @@ namespace Paplaya.Tests {
 				Application.DoEvents();
 				Thread.Sleep(10);
 			}
+		}
+
+		/// <summary>
+		/// Hands the next form that opens to the answer, from a timer, as a user answers a modal dialog.
+		/// </summary>
+		protected void Answer(Action<Form> answer) {
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += (sender, e) => {
+				foreach (Form open in Application.OpenForms)
+				{
+					if (open != form && open.Visible)
+					{
+						timer.Dispose();
+						answer(open);
+						return;
+					}
+				}
+			};
+			timer.Start();
 		}
 
 		protected T Find<T>(string name) where T : Control {
