@@ -405,15 +405,14 @@ namespace Paplaya {
 						}
 						catch (Exception)
 						{
-							// A failed file is marked red and nothing plays. The index stays on
-							// it, so the next skip moves past it.
+							// A failed file is marked red and the loop tries the next song.
 							if (song != null)
 							{
 								song.Dispose();
 								song = null;
 							}
 							songListView.Items[currentSongIndex].BackColor = System.Drawing.Color.Red;
-							return;
+							currentSongIndex++;
 						}
 					}
 

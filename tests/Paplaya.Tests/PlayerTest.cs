@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -151,6 +153,18 @@ namespace Paplaya.Tests {
 
 		protected object Field(string name) {
 			return typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+		}
+
+		/// <summary>
+		/// The colour of each song in the list: light blue plays, red failed to open.
+		/// </summary>
+		protected Color[] Colors {
+			get { return List.Items.Cast<ListViewItem>().Select(item => item.BackColor).ToArray(); }
+		}
+
+		protected void DoubleClick(int index) {
+			Rectangle bounds = List.Items[index].Bounds;
+			Raise(List, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, bounds.X + 2, bounds.Y + 2, 0));
 		}
 
 		/// <summary>
