@@ -22,6 +22,8 @@ namespace Paplaya.Tests {
 	/// </summary>
 	public abstract class PlayerTest : IDisposable {
 
+		protected static readonly Color Idle = Color.LightGoldenrodYellow, Playing = Color.LightBlue, Failed = Color.Red;
+
 		protected MainForm form;
 		protected RegistryKey paplayaKey = Registry.CurrentUser.CreateSubKey("Software").CreateSubKey("Galrenix").CreateSubKey("Paplaya");
 		protected string playlistPath = (string) typeof(MainForm).GetField("paplayaPlaylistPath", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
@@ -162,6 +164,23 @@ namespace Paplaya.Tests {
 			get { return List.Items.Cast<ListViewItem>().Select(item => item.BackColor).ToArray(); }
 		}
 
+		protected string[] Songs {
+			get { return List.Items.Cast<ListViewItem>().Select(item => item.Text).ToArray(); }
+		}
+
+		/// <summary>
+		/// Drags the data onto the list and drops it there, at a point on the screen.
+		/// </summary>
+		protected void Drop(DataObject data, Point screenPoint) {
+			DragEventArgs drag = new DragEventArgs(data, 0, screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
+			Raise(List, "OnDragEnter", drag);
+			Raise(List, "OnDragDrop", drag);
+		}
+
+		protected void Drop(params string[] paths) {
+			Drop(new DataObject(DataFormats.FileDrop, paths), Point.Empty);
+		}
+
 		protected void DoubleClick(int index) {
 			Rectangle bounds = List.Items[index].Bounds;
 			Raise(List, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, bounds.X + 2, bounds.Y + 2, 0));
@@ -175,12 +194,13 @@ namespace Paplaya.Tests {
 		}
 
 		/// <summary>
-		/// Presses a key while the Windows key is held, through the hook procedure the user32 stand-in holds.
+		/// Presses a key, with the Windows key held or not, through the hook procedure that the
+		/// user32 stand-in was handed.
 		/// </summary>
-		protected void Hotkey(Keys key) {
+		protected void Hotkey(Keys key, bool windowsKeyHeld = true) {
 			Delegate hook = (Delegate) Field("WindowsKeyHookProc");
-			Keys[] keys = { Keys.LWin, key, key, Keys.LWin };
-			int[] messages = { 0x100, 0x100, 0x101, 0x101 };
+			Keys[] keys = windowsKeyHeld ? new Keys[] { Keys.LWin, key, key, Keys.LWin } : new Keys[] { key, key };
+			int[] messages = windowsKeyHeld ? new int[] { 0x100, 0x100, 0x101, 0x101 } : new int[] { 0x100, 0x101 };
 			IntPtr hookStruct = Marshal.AllocHGlobal(20);
 			for (int k = 0; k < keys.Length; k++)
 			{

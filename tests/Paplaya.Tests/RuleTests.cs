@@ -10,8 +10,6 @@ namespace Paplaya.Tests {
 	/// </summary>
 	public class RuleTests : PlayerTest {
 
-		private static readonly Color Idle = Color.LightGoldenrodYellow, Playing = Color.LightBlue, Failed = Color.Red;
-
 		[Fact]
 		public void PlaySkipsAFileThatCannotBeOpened() {
 			string bad = Path.Combine(musicDirectory, "bad.mp3");
@@ -32,6 +30,23 @@ namespace Paplaya.Tests {
 
 			Assert.Equal(new Color[] { Failed, Failed }, Colors);
 			Assert.Null(Field("song"));
+		}
+	
+		[Fact]
+		public void AnEndDateTooFarAheadIsReset() {
+			paplayaKey.SetValue("pirateday", DateTime.Now.AddDays(30).ToFileTime());
+			Start();
+
+			DateTime end = DateTime.FromFileTime(long.Parse(paplayaKey.GetValue("pirateday").ToString()));
+			Assert.InRange(end, DateTime.Now.AddDays(14.9), DateTime.Now.AddDays(15));
+		}
+
+		[Fact]
+		public void CheckRegistrationRefusesKeysOfTheWrongLengthOrOutsideItsMap() {
+			Assert.False(MainForm.CheckRegistration(null));
+			Assert.False(MainForm.CheckRegistration("236789WERTYPADF"));
+			Assert.False(MainForm.CheckRegistration("236789WERTYPADFGH"));
+			Assert.False(MainForm.CheckRegistration("B36789WERTYPADFG"));
 		}
 	}
 }
