@@ -34,31 +34,37 @@ static const struct { KeySym keysym; int vkCode; } watchedKeys[] = {
 #define WATCHED_COUNT (sizeof(watchedKeys) / sizeof(watchedKeys[0]))
 
 static Display *display = NULL;
+static KeyCode codes[WATCHED_COUNT];
 static HookProc hookProc = NULL;
 static pthread_t watcher;
 static volatile int watching = 0;
 
+/* Hands a change of a watched key to the hook procedure, once. */
+static void Deliver(unsigned int k, int pressed, int *down) {
+	KeyboardHookStruct hookStruct = { watchedKeys[k].vkCode, codes[k], pressed ? 0 : 0x80, 0, 0 };
+	if (pressed == down[k])
+		return;
+	down[k] = pressed;
+	hookProc(0, pressed ? WM_KEYDOWN : WM_KEYUP, &hookStruct);
+}
+
+/* Polls the keymap, which shows the Windows key, and reads the grabbed keys' own events, so that
+ * a tap shorter than the poll is not missed. */
 static void *WatchKeyboard(void *unused) {
-	KeyCode codes[WATCHED_COUNT];
 	int down[WATCHED_COUNT] = { 0 };
 	char keys[32];
 	unsigned int k;
 
-	for (k = 0; k < WATCHED_COUNT; k++)
-		codes[k] = XKeysymToKeycode(display, watchedKeys[k].keysym);
-
 	while (watching) {
+		XQueryKeymap(display, keys);
+		for (k = 0; k < WATCHED_COUNT; k++)
+			Deliver(k, codes[k] != 0 && (keys[codes[k] / 8] & (1 << (codes[k] % 8))) != 0, down);
 		while (XPending(display) > 0) {
 			XEvent grabbed;
 			XNextEvent(display, &grabbed);
-		}
-		XQueryKeymap(display, keys);
-		for (k = 0; k < WATCHED_COUNT; k++) {
-			int pressed = codes[k] != 0 && (keys[codes[k] / 8] & (1 << (codes[k] % 8))) != 0;
-			if (pressed != down[k]) {
-				KeyboardHookStruct hookStruct = { watchedKeys[k].vkCode, codes[k], pressed ? 0 : 0x80, 0, 0 };
-				down[k] = pressed;
-				hookProc(0, pressed ? WM_KEYDOWN : WM_KEYUP, &hookStruct);
+			for (k = 1; k < WATCHED_COUNT; k++) {
+				if ((grabbed.type == KeyPress || grabbed.type == KeyRelease) && grabbed.xkey.keycode == codes[k])
+					Deliver(k, grabbed.type == KeyPress, down);
 			}
 		}
 		usleep(10000);
@@ -73,10 +79,12 @@ int SetWindowsHookEx(int idHook, HookProc lpfn, void *hMod, int dwThreadId) {
 
 	if (watching || lpfn == NULL || (display = XOpenDisplay(NULL)) == NULL)
 		return 0;
+	for (k = 0; k < WATCHED_COUNT; k++)
+		codes[k] = XKeysymToKeycode(display, watchedKeys[k].keysym);
 	for (k = 1; k < WATCHED_COUNT; k++) {
 		for (m = 0; m < 4; m++) {
-			XGrabKey(display, XKeysymToKeycode(display, watchedKeys[k].keysym), Mod4Mask | lockMasks[m],
-				DefaultRootWindow(display), False, GrabModeAsync, GrabModeAsync);
+			XGrabKey(display, codes[k], Mod4Mask | lockMasks[m], DefaultRootWindow(display), False,
+				GrabModeAsync, GrabModeAsync);
 		}
 	}
 	XFlush(display);

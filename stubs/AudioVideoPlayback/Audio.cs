@@ -62,7 +62,7 @@ namespace Microsoft.DirectX.AudioVideoPlayback {
 		}
 
 		public void Dispose() {
-			clock.Reset();
+			Stop();
 		}
 
 		// A Sun audio file starts with ".snd" and five big-endian words: data offset, data size,
