@@ -593,8 +593,14 @@ namespace Paplaya {
 				if (songListView.SelectedIndices.Count > 0)
 				{
 					// A new file goes in before the first selected item, otherwise at the end. The
-					// extension check ignores case.
-					songListView.Items.Insert(songListView.SelectedIndices[0], new ListViewItem(filename));
+					// extension check ignores case. An insert at or before the current song moves
+					// currentSongIndex with it.
+					int index = songListView.SelectedIndices[0];
+					songListView.Items.Insert(index, new ListViewItem(filename));
+					if (index <= currentSongIndex)
+					{
+						currentSongIndex++;
+					}
 				}
 				else
 				{
