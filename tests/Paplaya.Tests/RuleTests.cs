@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Paplaya.Tests {
 	/// <summary>
-	/// The rules that the jobs rest on.
+	/// The rules that the features rest on.
 	/// </summary>
 	public class RuleTests : PlayerTest {
 

@@ -9,9 +9,9 @@ using Xunit;
 
 namespace Paplaya.Tests {
 	/// <summary>
-	/// One test a job, driven through the form as a user drives it.
+	/// One test for each feature, driven through the form as a user drives it.
 	/// </summary>
-	public class JobTests : PlayerTest {
+	public class FeatureTests : PlayerTest {
 
 		[Fact]
 		public void StartShowsTheTrialAndHidesTheHelpAfterTwoTicks() {
